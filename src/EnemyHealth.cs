@@ -1,0 +1,27 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class EnemyHealth : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+     }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    /// <summary>
+    /// Sets the bar fill to the current-to-max ratio. For example, ch 50 and mh 200 gives a fill of
+    /// 0.25.
+    /// </summary>
+    public void showCurrentHealth(float ch, float mh)
+    {
+        ch = ch / mh;
+        GetComponent<Image>().fillAmount = ch;
+    }
+
+}

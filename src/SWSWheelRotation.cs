@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class SWSWheelRotation : MonoBehaviour
+{
+
+
+    float speed;
+	// Use this for initialization
+	void Start ()
+    {
+
+		
+	}
+
+
+
+    // Update is called once per frame
+    void Update ()
+    {
+
+
+
+
+
+        gameObject.transform.Rotate(transform.rotation.x + Time.deltaTime * 500, 0, 0);
+		
+	}
+}
