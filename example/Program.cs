@@ -39,7 +39,8 @@ public static class Host
         contacts.RemoveAll(c => c.a == null || c.b == null);
         foreach (var (a, b) in contacts.ToList())
             if (a.activeInHierarchy && b.activeInHierarchy) Trigger("OnTriggerStay", a, b);
-        EngineHost.Frame(FrameLength);
+        // A player acts on a new scene only after its first frame has run.
+        if (EngineHost.Frame(FrameLength)) EngineHost.Frame(FrameLength);
     }
 
     public static void Wait(float seconds)

@@ -8,6 +8,7 @@ public class LevelSelection : MonoBehaviour {
 
     void OnEnable()
     {
+        AdsNetwork.IncentiveAdReward += new AdsNetwork.AdReward(LevelUnlockReward);
         transform.GetChild(2).GetComponent<Button>().interactable = true;
         int level_number = PlayerPrefs.GetInt("totallevels", 1);
         Debug.Log(level_number);
@@ -26,11 +27,12 @@ public class LevelSelection : MonoBehaviour {
 
     void OnDisable()
     {
+        AdsNetwork.IncentiveAdReward -= new AdsNetwork.AdReward(LevelUnlockReward);
     }
 
     public void UnlockLevel()
     {
-
+        AdsNetwork.ShowIncentiveAd("unity");
     }
     /// <summary>
     /// Grants one unlock, capped at 10. A missing value counts as 0 here, unlike the default of 1

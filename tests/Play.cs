@@ -22,9 +22,12 @@ public abstract class Play : IDisposable
 
     public void Dispose() => Console.SetOut(console);
 
-    /// <summary>Loads the scene with these saved ints (levelno, totallevels ...) and runs one frame.</summary>
+    /// <summary>Starts the game as a player does (splash, then main menu), saves these ints
+    /// (levelno, totallevels ...) and opens the scene.</summary>
     protected static void Open(string scene, params (string key, int value)[] prefs)
     {
+        SceneManager.LoadScene("Splash");
+        Host.Wait(0.2f);
         foreach (var (key, value) in prefs) PlayerPrefs.SetInt(key, value);
         SceneManager.LoadScene(scene);
         Host.Step();
@@ -36,6 +39,9 @@ public abstract class Play : IDisposable
     }
 
     protected static GameObject Find(string name) => Host.Find(name);
+    protected static bool Shown(string name) => Host.Find(name).activeInHierarchy;
+    protected static bool Interactable(string name) => Host.Find(name).GetComponent<UnityEngine.UI.Button>().interactable;
+    protected static string Scene => SceneManager.GetActiveScene().name;
 
     /// <summary>What was written since the last call.</summary>
     protected string Said()

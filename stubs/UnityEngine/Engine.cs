@@ -165,7 +165,8 @@ namespace UnityEngine
                 if (!b.awoken && b.gameObject.activeInHierarchy) Awaken(b);
         }
 
-        internal static void Frame(float dt)
+        /// <summary>Runs one frame; true when a scene was loaded at its end.</summary>
+        internal static bool Frame(float dt)
         {
             frameCount++;
             Time.deltaTime = dt * Time.timeScale;
@@ -202,7 +203,9 @@ namespace UnityEngine
                 int index = pendingScene;
                 pendingScene = -1;
                 LoadNow(index);
+                return true;
             }
+            return false;
         }
 
         internal static void Reset()
@@ -222,7 +225,7 @@ namespace UnityEngine
         public static void AddScene(string name, Action build) => Engine.buildList.Add((name, build));
         public static RuntimePlatform platform { set => Application.platform = value; }
         public static void PressKey(KeyCode key) => Input.keysDown.Add(key);
-        public static void Frame(float seconds = 0.02f) => Engine.Frame(seconds);
+        public static bool Frame(float seconds = 0.02f) => Engine.Frame(seconds);
         public static IEnumerable<GameObject> Objects => Engine.objects;
         public static IEnumerable<KeyValuePair<string, object>> Prefs => PlayerPrefs.values;
 
