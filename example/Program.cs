@@ -79,8 +79,10 @@ public static class Host
                 contacts.RemoveAll(c => c.a.name == w[1] && c.b.name == w[2] || c.a.name == w[2] && c.b.name == w[1]);
                 break;
             case "hit":
-                Find(w[1]).SendMessage("OnCollisionEnter", new Collision(Find(w[2]).GetComponent<Collider>()));
-                Find(w[2]).SendMessage("OnCollisionEnter", new Collision(Find(w[1]).GetComponent<Collider>()));
+                Collider a = Find(w[1]).GetComponent<Collider>(), b = Find(w[2]).GetComponent<Collider>();
+                if (a == null || b == null) break;
+                a.gameObject.SendMessage("OnCollisionEnter", new Collision(b));
+                b.gameObject.SendMessage("OnCollisionEnter", new Collision(a));
                 break;
             case "spray":
                 GameObject target = Find(w[1]), spray = Find(w[2]);

@@ -123,6 +123,7 @@ public class LevelsManager : MonoBehaviour {
                 GamePlaymanager._instance.players[1].transform.position = characterSpawnPoint[7].transform.position;
                 break;
             case 9:
+                levels[8].SetActive(true);
                 GamePlaymanager._instance.players[1].transform.position = characterSpawnPoint[8].transform.position;
                 GamePlaymanager._instance.players[1].SetActive(true);
                 GamePlayUI._instance.fireExting.SetActive(true);
@@ -131,17 +132,16 @@ public class LevelsManager : MonoBehaviour {
                 at = GameObject.FindGameObjectWithTag("fire");
                 LookingTarget._instance.target= at;
                 
-                levels[8].SetActive(true);
                 
                 
                 break;
             case 10:
+                levels[9].SetActive(true);
                 GamePlaymanager._instance.players[0].SetActive(true);
                 GamePlaymanager._instance.players[2].SetActive(true);
                 at = GameObject.FindGameObjectWithTag("pickpoint");
                 LookingTarget._instance.target= at;
                 GamePlaymanager._instance.players[0].transform.position = characterSpawnPoint[9].transform.position;
-                levels[9].SetActive(true);
                 break;
         }
     }

@@ -23,14 +23,14 @@ public abstract class Play : IDisposable
     public void Dispose() => Console.SetOut(console);
 
     /// <summary>Starts the game as a player does (splash, then main menu), saves these ints
-    /// (levelno, totallevels ...) and opens the scene.</summary>
+    /// (levelno, totallevels ...) and opens the scene for its first frames.</summary>
     protected static void Open(string scene, params (string key, int value)[] prefs)
     {
         SceneManager.LoadScene("Splash");
         Host.Wait(0.2f);
         foreach (var (key, value) in prefs) PlayerPrefs.SetInt(key, value);
         SceneManager.LoadScene(scene);
-        Host.Step();
+        Host.Wait(0.1f);
     }
 
     protected static void Do(params string[] lines)
