@@ -348,10 +348,11 @@ public static class Scenes
 
         GameObject enemy = Obj("Enemy", tag: "Enemy", z: 100);
         enemy.AddComponent<NavMeshAgent>();
-        enemy.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController { name = "EnemyController" };
         enemy.AddComponent<EnemyAI>().target = new[] { (0, 100), (10, 100), (10, 110), (0, 110) }.Select(p => Obj("EnemyTarget", x: p.Item1, z: p.Item2)).ToArray();
-        enemy.AddComponent<RootMotionScript>();
-        enemy.AddComponent<SaveOrRestoreState>();
         Add<Image>("HealthBar", enemy).gameObject.AddComponent<EnemyHealth>();
+        var runner = Add<Animator>("Runner");
+        runner.runtimeAnimatorController = new RuntimeAnimatorController { name = "RunnerController" };
+        runner.gameObject.AddComponent<RootMotionScript>();
+        runner.gameObject.AddComponent<SaveOrRestoreState>();
     }
 }

@@ -39,17 +39,17 @@ public class Purchaser : MonoBehaviour,  IStoreListener
 
         } if (string.Equals(args.purchasedProduct.definition.id, goldPack1ProductId, StringComparison.Ordinal))
         {
-            PlayerPrefs.SetFloat(Constant._Cash, PlayerPrefs.GetFloat(Constant._Cash, 0) + 5000);
+            PlayerPrefs.SetFloat(Constant._Cash, PlayerPrefs.GetFloat(Constant._Cash, 520) + 5000);
         }
         else if (string.Equals(args.purchasedProduct.definition.id, goldPack2ProductId, StringComparison.Ordinal))
         {
 
-            PlayerPrefs.SetFloat(Constant._Cash, PlayerPrefs.GetFloat(Constant._Cash, 0) + 10000);
+            PlayerPrefs.SetFloat(Constant._Cash, PlayerPrefs.GetFloat(Constant._Cash, 520) + 10000);
         }
         else if (string.Equals(args.purchasedProduct.definition.id, goldPack3ProductId, StringComparison.Ordinal))
         {
 
-            PlayerPrefs.SetFloat(Constant._Cash, PlayerPrefs.GetFloat(Constant._Cash, 0) + 15000);
+            PlayerPrefs.SetFloat(Constant._Cash, PlayerPrefs.GetFloat(Constant._Cash, 520) + 15000);
         }
 
 
