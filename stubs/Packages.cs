@@ -31,7 +31,7 @@ namespace Invector.CharacterController.Actions
     public class vSwimming : MonoBehaviour
     {
         public static bool isswimUp, isswimDown;
-        public float verticalSpeed = 5f;
+        const float verticalSpeed = 5f;
 
         void Update()
         {
@@ -52,7 +52,7 @@ public class vThirdPersonCamera : MonoBehaviour { }
 public class RCC_Camera : MonoBehaviour
 {
     public Transform playerCar;
-    public Vector3 offset = new Vector3(0, 3, -6);
+    Vector3 offset = new Vector3(0, 3, -6);
 
     void Update()
     {

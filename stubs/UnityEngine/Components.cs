@@ -112,8 +112,8 @@ namespace UnityEngine.AI
     /// <summary>While enabled, moves straight to its destination at its speed.</summary>
     public class NavMeshAgent : Behaviour
     {
-        public float speed = 3.5f;
-        public Vector3 destination { get; private set; }
+        float speed = 3.5f;
+        Vector3 destination;
         bool hasPath;
 
         public bool SetDestination(Vector3 target)

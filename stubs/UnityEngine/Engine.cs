@@ -230,10 +230,9 @@ namespace UnityEngine
         public static IEnumerable<KeyValuePair<string, object>> Prefs => PlayerPrefs.values;
 
         /// <summary>Unloads the scene and clears the saved values, time and the stand-ins' state.</summary>
-        public static void Reset(bool clearBuildList = false)
+        public static void Reset()
         {
             Engine.Reset();
-            if (clearBuildList) Engine.buildList.Clear();
             Advertisements.Advertisement.Reset();
             ChartboostSDK.Chartboost.Reset();
         }

@@ -65,7 +65,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public static Camera main => Engine.behaviours.OfType<Camera>().FirstOrDefault(c => c.isActiveAndEnabled && c.CompareTag("MainCamera"));
+        public static Camera main => Engine.behaviours.OfType<Camera>().FirstOrDefault(c => c.isActiveAndEnabled && c.gameObject.CompareTag("MainCamera"));
     }
 
     public sealed class WaitForSeconds
@@ -77,7 +77,7 @@ namespace UnityEngine
     public class AsyncOperation
     {
         internal int scene;
-        public float progress { get; internal set; }
+        internal float progress;
         public bool isDone { get; private set; }
         public bool allowSceneActivation { get; set; } = true;
         internal void Finish() { progress = 1f; isDone = true; }
