@@ -12,8 +12,7 @@ public class BehaviourTests : Play
     {
         Open("GamePlay", ("levelno", 1));
         var audio = AudioManager._Instance;
-        Said();
-        foreach (var (play, line) in new (Action, string)[]
+        EachPlays(new (Action, string)[]
         {
             (audio.txtWriteeSound, "textSound on AudioManager at volume 0.1"),
             (audio.levelFailSound, "LevelFialSound on AudioManager at volume 0.1"),
@@ -26,11 +25,7 @@ public class BehaviourTests : Play
             (() => audio._PlayClip(audio._audioMenSaving), "_audioMenSaving on AudioManager at volume 1"),
             (() => audio.OnHuntingFishSound(audio._audioMenThanks), "_audioMenThanks on AudioManager at volume 1"),
             (() => audio.OnClipPlay(null), ""),
-        })
-        {
-            play();
-            Assert.Equal(line, Said().Replace("sound: ", "").Trim());
-        }
+        });
         audio.stopBgMusic();
         Assert.False(Shown("Music"));
         audio.PlayBgMusic();
@@ -42,8 +37,7 @@ public class BehaviourTests : Play
     {
         Open("GamePlay", ("levelno", 1));
         var sound = SoundManager.instance;
-        Said();
-        foreach (var (play, line) in new (Action, string)[]
+        EachPlays(new (Action, string)[]
         {
             (sound.playTypeWriter, "typewriter on SoundManager at volume 0.3"),
             (sound.playHumanHitButtonSound, "humanHit on SoundManager at volume 1"),
@@ -53,7 +47,14 @@ public class BehaviourTests : Play
             (sound.playLevelFail, "fail on SoundManager at volume 1"),
             (sound.playGenralButtonSound, "generalButtonClip on ButtonSound at volume 1"),
             (() => sound._OnObjectAduio(null), "generalButtonClip on ButtonSound at volume 1"),
-        })
+        });
+    }
+
+    /// <summary>Each call, in turn, plays exactly the sound given beside it.</summary>
+    void EachPlays((Action play, string line)[] cases)
+    {
+        Said();
+        foreach (var (play, line) in cases)
         {
             play();
             Assert.Equal(line, Said().Replace("sound: ", "").Trim());

@@ -152,10 +152,15 @@ namespace UnityEngine
             invokes.RemoveAll(i => i.owner.destroyed);
         }
 
-        internal static void LoadNow(int index)
+        static void Unload()
         {
             foreach (GameObject g in objects.Where(g => g.transform.parent == null).ToList()) DestroyNow(g);
             objects.Clear(); behaviours.Clear(); invokes.Clear(); coroutines.Clear(); doomed.Clear();
+        }
+
+        static void LoadNow(int index)
+        {
+            Unload();
             sceneIndex = index;
             building = true;
             try { buildList[index].build(); }
@@ -210,8 +215,8 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            foreach (GameObject g in objects.Where(g => g.transform.parent == null).ToList()) DestroyNow(g);
-            objects.Clear(); behaviours.Clear(); invokes.Clear(); coroutines.Clear(); doomed.Clear(); loads.Clear();
+            Unload();
+            loads.Clear();
             sceneIndex = pendingScene = -1;
             Time.time = 0; Time.timeScale = 1;
             PlayerPrefs.values.Clear();
