@@ -99,7 +99,7 @@ public static class Host
                 EngineHost.PressKey(Enum.Parse<KeyCode>(w[1]));
                 break;
             case "show":
-                Show(Find(w[1]));
+                Show(Find(string.Join(" ", w.Skip(1))));
                 return;
             case "prefs":
                 foreach (var pref in EngineHost.Prefs) Console.WriteLine($"{pref.Key} = {pref.Value}");

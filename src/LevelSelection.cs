@@ -35,14 +35,13 @@ public class LevelSelection : MonoBehaviour {
         AdsNetwork.ShowIncentiveAd("unity");
     }
     /// <summary>
-    /// Grants one unlock, capped at 10. A missing value counts as 0 here, unlike the default of 1
-    /// used elsewhere.
+    /// Grants one unlock, capped at 10. A missing value counts as 1, as everywhere else.
     /// </summary>
     void LevelUnlockReward()
     {
-        if (PlayerPrefs.GetInt("totallevels", 0) < 10)
+        if (PlayerPrefs.GetInt("totallevels", 1) < 10)
         {
-            PlayerPrefs.SetInt("totallevels", PlayerPrefs.GetInt("totallevels", 0) + 1);
+            PlayerPrefs.SetInt("totallevels", PlayerPrefs.GetInt("totallevels", 1) + 1);
         }
     }
 }

@@ -104,12 +104,15 @@ public class MenuTests : Play
     [Fact]
     public void QuickMenuRewardVideoUnlocksALevelOnlyWhileItsPanelIsOpen()
     {
-        Open("MainMenu", ("totallevels", 3));
+        Open("MainMenu");
         Do("tap MainMenuManager.play", "tap LevelSelection.UnlockLevel");
-        Assert.Equal(4, PlayerPrefs.GetInt("totallevels"));
+        Assert.Equal(2, PlayerPrefs.GetInt("totallevels"));
         Do("tap MainMenuManager.backLevelSelection");
         AdsNetwork.ShowIncentiveAd("unity");
-        Assert.Equal(4, PlayerPrefs.GetInt("totallevels"));
+        Assert.Equal(2, PlayerPrefs.GetInt("totallevels"));
+        PlayerPrefs.SetInt("totallevels", 10);
+        Do("tap MainMenuManager.play", "tap LevelSelection.UnlockLevel");
+        Assert.Equal(10, PlayerPrefs.GetInt("totallevels"));
     }
 
     [Fact]
