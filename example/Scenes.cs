@@ -29,7 +29,7 @@ public static class Scenes
     {
         var g = new GameObject(name) { tag = tag };
         g.transform.parent = parent?.transform;
-        g.transform.position = new Vector3(x, y, z);
+        g.transform.localPosition = new Vector3(x, y, z);
         g.SetActive(active);
         return g;
     }
