@@ -71,8 +71,9 @@ public static class Host
                 Tap(w[1], w.Skip(2).ToArray());
                 break;
             case "touch":
-                Trigger("OnTriggerEnter", Find(w[1]), Find(w[2]));
-                contacts.Add((Find(w[1]), Find(w[2])));
+                GameObject first = Find(w[1]), second = Find(w[2]);
+                Trigger("OnTriggerEnter", first, second);
+                contacts.Add((first, second));
                 break;
             case "leave":
                 Trigger("OnTriggerExit", Find(w[1]), Find(w[2]));
