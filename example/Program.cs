@@ -52,6 +52,10 @@ public static class Host
         EngineHost.Objects.Where(g => g.name == name).OrderByDescending(g => g.activeInHierarchy).FirstOrDefault()
         ?? throw new ArgumentException("no object named " + name);
 
+    /// <summary>Physics involves only active objects that have a collider.</summary>
+    static bool CanTouch(GameObject a, GameObject b) => a.activeInHierarchy && b.activeInHierarchy
+        && a.GetComponent<Collider>() != null && b.GetComponent<Collider>() != null;
+
     static void Trigger(string message, GameObject a, GameObject b)
     {
         a.SendMessage(message, b.GetComponent<Collider>());
@@ -72,22 +76,24 @@ public static class Host
                 break;
             case "touch":
                 GameObject first = Find(w[1]), second = Find(w[2]);
+                if (!CanTouch(first, second)) break;
                 Trigger("OnTriggerEnter", first, second);
                 contacts.Add((first, second));
                 break;
             case "leave":
-                Trigger("OnTriggerExit", Find(w[1]), Find(w[2]));
+                GameObject one = Find(w[1]), other = Find(w[2]);
+                if (one.activeInHierarchy && other.activeInHierarchy) Trigger("OnTriggerExit", one, other);
                 contacts.RemoveAll(c => c.a.name == w[1] && c.b.name == w[2] || c.a.name == w[2] && c.b.name == w[1]);
                 break;
             case "hit":
+                if (!CanTouch(Find(w[1]), Find(w[2]))) break;
                 Collider a = Find(w[1]).GetComponent<Collider>(), b = Find(w[2]).GetComponent<Collider>();
-                if (a == null || b == null) break;
                 a.gameObject.SendMessage("OnCollisionEnter", new Collision(b));
                 b.gameObject.SendMessage("OnCollisionEnter", new Collision(a));
                 break;
             case "spray":
                 GameObject target = Find(w[1]), spray = Find(w[2]);
-                for (int i = int.Parse(w[3]); i > 0 && target.GetComponent<Collider>() != null; i--)
+                for (int i = int.Parse(w[3]); i > 0 && spray.activeInHierarchy && target.GetComponent<Collider>() != null; i--)
                 {
                     target.SendMessage("OnParticleCollision", spray);
                     Step();

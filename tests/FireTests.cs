@@ -25,7 +25,7 @@ public class FireTests : Play
     {
         Open("GamePlay", ("levelno", 5));
         GameObject fire = Find("Fire1");
-        Do("spray Fire1 SprayEmitter 2");
+        Do("tap FireExtinguisher.buttonDown", "spray Fire1 SprayEmitter 2");
         Assert.Equal(0.002f, fire.GetComponent<ParticleSystem>().main.startSize.constant, 4);
         Assert.Equal("fire", fire.tag);
         Assert.Equal("Fire1", Target);
@@ -39,7 +39,7 @@ public class FireTests : Play
         Assert.Equal("Fire2", Target);
         Do("wait 3");
         Assert.False(Shown("SuccessPanel"));
-        Do("spray Fire2 SprayEmitter 3");
+        Do("spray Fire2 SprayEmitter 3", "tap FireExtinguisher.buttonUp");
         Assert.Null(Target);
         Do("wait 2.5");
         Assert.True(Shown("SuccessPanel"));
@@ -50,7 +50,7 @@ public class FireTests : Play
     {
         Open("GamePlay", ("levelno", 3));
         Said();
-        Do("spray Fire SprayEmitter 3");
+        Do("tap FireExtinguisher.buttonDown", "spray Fire SprayEmitter 3", "tap FireExtinguisher.buttonUp");
         GameObject victim = Find("firevictim");
         Assert.True(victim.activeSelf);
         Assert.Contains("sound: _audioLeve3_1", Said());
@@ -80,7 +80,7 @@ public class FireTests : Play
     {
         Open("GamePlay", ("levelno", 6));
         Said();
-        Do("spray Fire SprayEmitter 3");
+        Do("tap FireExtinguisher.buttonDown", "spray Fire SprayEmitter 3", "tap FireExtinguisher.buttonUp");
         Assert.Equal("PickPoint", Target);
         Assert.Contains("sound: _audioLeve3_1", Said());
         Do("touch fireman firevictim");

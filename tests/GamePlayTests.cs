@@ -223,7 +223,7 @@ public class GamePlayTests : Play
     public void BurningFireKillsAndExitHintAndCarriedGirlFollowTheWater()
     {
         Open("GamePlay", ("levelno", 5));
-        Do("spray Fire1 SprayEmitter 5", "hit fireman Fire1");
+        Do("tap FireExtinguisher.buttonDown", "spray Fire1 SprayEmitter 5", "hit fireman Fire1");
         Assert.Equal(100, Player(1).GetComponent<vThirdPersonController>().currentHealth);
         Do("hit fireman Fire2");
         Assert.Equal(0, Player(1).GetComponent<vThirdPersonController>().currentHealth);
