@@ -86,10 +86,10 @@ public static class Host
                 contacts.RemoveAll(c => c.a.name == w[1] && c.b.name == w[2] || c.a.name == w[2] && c.b.name == w[1]);
                 break;
             case "hit":
-                if (!CanTouch(Find(w[1]), Find(w[2]))) break;
-                Collider a = Find(w[1]).GetComponent<Collider>(), b = Find(w[2]).GetComponent<Collider>();
-                a.gameObject.SendMessage("OnCollisionEnter", new Collision(b));
-                b.gameObject.SendMessage("OnCollisionEnter", new Collision(a));
+                GameObject a = Find(w[1]), b = Find(w[2]);
+                if (!CanTouch(a, b)) break;
+                a.SendMessage("OnCollisionEnter", new Collision(b.GetComponent<Collider>()));
+                b.SendMessage("OnCollisionEnter", new Collision(a.GetComponent<Collider>()));
                 break;
             case "spray":
                 GameObject target = Find(w[1]), spray = Find(w[2]);
