@@ -16,14 +16,14 @@ public class Timer : MonoBehaviour
     void timerFunction()
     {
 
-        seconds = seconds - 1;
-        timerTxt.text = minutes + ":" + seconds;
-
         if (seconds == 0 && minutes > 0)
         {
             minutes = minutes - 1;
             seconds = 60;
         }
+
+        seconds = seconds - 1;
+        timerTxt.text = minutes + ":" + seconds;
 
         if (minutes == 0 && seconds == 0)
         {

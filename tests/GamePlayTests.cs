@@ -217,6 +217,13 @@ public class GamePlayTests : Play
         Assert.Contains("ad shown", Said());
         Do("wait 2");
         Assert.Equal("0:0", Find("Timer").GetComponent<Text>().text);
+
+        Open("GamePlay", ("levelno", 3));
+        Find("Timer").GetComponent<Timer>().seconds = 0;
+        Do("tap GamePlayUI.skipObjective");
+        Assert.Equal("1:59", Find("Timer").GetComponent<Text>().text);
+        Do("wait 119.1");
+        Assert.True(Shown("FailPanel"));
     }
 
     [Fact]
