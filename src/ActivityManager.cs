@@ -468,9 +468,9 @@ public class ActivityManager : MonoBehaviour
         // on the fireman's shoulder.
         fv.transform.localPosition = new Vector3(0f, -1.5f, 0.21f);
         fv.transform.localRotation = Quaternion.Euler(0, 90, 0);
-        // Level 3 only: shows step child 1 and points guidance at its first child.
-        LevelsManager._instance.levels[2].transform.GetChild(1).gameObject.SetActive(true);
-        LookingTarget._instance.target = LevelsManager._instance.levels[2].transform.GetChild(1).transform.GetChild(0).gameObject;
+        // Shows the current level's step child 1 and points guidance at its first child.
+        LevelsManager._instance.levels[((PlayerPrefs.GetInt("levelno")) - 1)].transform.GetChild(1).gameObject.SetActive(true);
+        LookingTarget._instance.target = LevelsManager._instance.levels[((PlayerPrefs.GetInt("levelno")) - 1)].transform.GetChild(1).transform.GetChild(0).gameObject;
     }
 
     void sixLevelActivities(Collider other)

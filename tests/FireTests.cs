@@ -87,7 +87,9 @@ public class FireTests : Play
         Assert.True(Shown("ambulance"));
         Assert.Equal(Find("AmbulanceTarget").transform.position, Find("ambulance").transform.position);
         Assert.Equal("FiremanModified", Fireman.GetComponent<Animator>().runtimeAnimatorController.name);
-        Do("wait 0.5", "touch fireman PickPoint");
+        Do("wait 0.5");
+        Assert.Equal("AmbulanceTarget", Target);
+        Do("touch fireman PickPoint");
         Assert.True(Find("ScreenFade").GetComponent<UnityEngine.UI.Image>().enabled);
         Do("wait 1");
         Assert.True(Shown("VehiclePanel"));
