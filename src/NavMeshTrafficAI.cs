@@ -10,7 +10,7 @@ public class NavMeshTrafficAI : MonoBehaviour
     public int nextWayPointIndex;
     NavMeshAgent agent;
 
-    static bool isStopedByCharacter = false;
+    bool isStopedByCharacter = false;
 
 
 

@@ -146,12 +146,19 @@ public class BehaviourTests : Play
             if (traffic.nextWayPointIndex != seen.Last()) seen.Add(traffic.nextWayPointIndex);
         }
         Assert.Equal(new[] { 1, 2, 3, 4, 0, 1, 2, 3 }, seen.Take(8));
+        GameObject other = UnityEngine.Object.Instantiate(car, Vector3.zero, Quaternion.identity);
+        other.name = "OtherCar";
+        UnityEngine.Object.Instantiate(car, Vector3.zero, Quaternion.identity).name = "ThirdCar";
         Do("touch TrafficCar beachboy");
         Vector3 stopped = car.transform.position;
         Do("wait 1");
         Assert.Equal(stopped, car.transform.position);
         Assert.False(car.GetComponent<NavMeshAgent>().enabled);
         Assert.All(car.GetComponentsInChildren<SWSWheelRotation>(), w => Assert.False(w.enabled));
+        Do("touch OtherCar ThirdCar", "wait 0.1");
+        Vector3 passing = other.transform.position;
+        Do("wait 0.5");
+        Assert.NotEqual(passing, other.transform.position);
         Do("leave TrafficCar beachboy", "wait 0.5");
         Assert.NotEqual(stopped, car.transform.position);
         Assert.True(Find("FrontWheel").GetComponent<SWSWheelRotation>().enabled);
