@@ -190,7 +190,7 @@ public class ActivityManager : MonoBehaviour
             GameObject pos = GamePlaymanager._instance.victimGirl;
             // Places the girl at a fixed world height while keeping her x and z.
             pos.transform.position = new Vector3(pos.transform.position.x, -36, pos.transform.position.z);
-            pos.transform.rotation = Quaternion.Euler(0, pos.transform.rotation.y, pos.transform.rotation.z);
+            pos.transform.rotation = Quaternion.Euler(0, pos.transform.eulerAngles.y, pos.transform.eulerAngles.z);
             AudioManager._Instance.OnClipPlay(AudioManager._Instance._audioWomenThanks);
 
             // The two-second delay lets the thank-you line play before the level ends. It is
@@ -375,7 +375,7 @@ public class ActivityManager : MonoBehaviour
             GamePlaymanager._instance.victimGirl.transform.parent = GamePlaymanager._instance.players[2].transform;
             GamePlaymanager._instance.victimGirl.GetComponent<Animator>().SetBool("isHumanRescued", true);
             GameObject pos = GamePlaymanager._instance.victimGirl;
-            pos.transform.rotation = Quaternion.Euler(0, pos.transform.rotation.y, pos.transform.rotation.z);
+            pos.transform.rotation = Quaternion.Euler(0, pos.transform.eulerAngles.y, pos.transform.eulerAngles.z);
             GamePlaymanager._instance.victimGirl.transform.position = GamePlaymanager._instance.boatfvp.transform.position;
             totalrescued++;
             AudioManager._Instance.OnClipPlay(AudioManager._Instance._audioWomenThanks);
@@ -386,7 +386,7 @@ public class ActivityManager : MonoBehaviour
             GamePlaymanager._instance.victimMan.GetComponent<Animator>().SetBool("isHumanRescued", true);
             GamePlaymanager._instance.victimMan.transform.position = GamePlaymanager._instance.boatsvp.transform.position;
             GameObject pos = GamePlaymanager._instance.victimMan;
-            pos.transform.rotation = Quaternion.Euler(0, pos.transform.rotation.y, pos.transform.rotation.z);
+            pos.transform.rotation = Quaternion.Euler(0, pos.transform.eulerAngles.y, pos.transform.eulerAngles.z);
             totalrescued++;
             AudioManager._Instance.OnClipPlay(AudioManager._Instance._audioMenThanks);
         }
@@ -561,7 +561,7 @@ public class ActivityManager : MonoBehaviour
             GameObject pos = GamePlaymanager._instance.victimGirl;
             // Same fixed world height as the level 1 drop-off.
             pos.transform.position = new Vector3(pos.transform.position.x, -36, pos.transform.position.z);
-            pos.transform.rotation = Quaternion.Euler(0, pos.transform.rotation.y, pos.transform.rotation.z);
+            pos.transform.rotation = Quaternion.Euler(0, pos.transform.eulerAngles.y, pos.transform.eulerAngles.z);
 
             GamePlayUI._instance.characterPanel.SetActive(false);
             GamePlayUI._instance.vehiclePanel.SetActive(true);

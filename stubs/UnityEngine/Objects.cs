@@ -215,6 +215,20 @@ namespace UnityEngine
             set => localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value;
         }
 
+        /// <summary>The rotation in degrees (0 to 360) about x, y and z, the inverse of Quaternion.Euler.</summary>
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                Quaternion q = rotation;
+                double x = Math.Asin(Math.Clamp(2 * (q.w * q.x - q.y * q.z), -1, 1));
+                double y = Math.Atan2(2 * (q.w * q.y + q.x * q.z), 1 - 2 * (q.x * q.x + q.y * q.y));
+                double z = Math.Atan2(2 * (q.w * q.z + q.x * q.y), 1 - 2 * (q.x * q.x + q.z * q.z));
+                float Degrees(double radians) => (float)((radians * 180 / Math.PI + 360) % 360);
+                return new Vector3(Degrees(x), Degrees(y), Degrees(z));
+            }
+        }
+
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public Vector3 up => rotation * Vector3.up;
