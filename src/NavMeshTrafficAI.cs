@@ -30,7 +30,7 @@ public class NavMeshTrafficAI : MonoBehaviour
         agent = gameObject.GetComponent<NavMeshAgent>();
         agent.enabled = true;
         // initialize destination as next waypont
-        nextWayPointIndex = spawnIndex + 1;
+        nextWayPointIndex = (spawnIndex + 1) % waypoints.Length;
         agent.SetDestination(waypoints[nextWayPointIndex].transform.position);
     }
 

@@ -22,7 +22,7 @@ public class SWSWheelRotation : MonoBehaviour
 
 
 
-        gameObject.transform.Rotate(transform.rotation.x + Time.deltaTime * 500, 0, 0);
+        gameObject.transform.Rotate(Time.deltaTime * 500, 0, 0);
 		
 	}
 }

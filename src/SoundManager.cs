@@ -138,7 +138,7 @@ public class SoundManager : MonoBehaviour
 
     public void _OnObjectAduio(AudioClip clip)
     {
-        generalButtonAudioSource.clip = generalButtonClip;
+        generalButtonAudioSource.clip = clip;
         generalButtonAudioSource.Play();
     }
 }

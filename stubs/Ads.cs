@@ -121,6 +121,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request) => loaded = true;
         public bool IsLoaded() => loaded;
+        public void Destroy() => loaded = false;
 
         /// <summary>Shows the ad, which the player then closes.</summary>
         public void Show()

@@ -46,7 +46,7 @@ public class BehaviourTests : Play
             (sound.playLevelSuccess, "success on SoundManager at volume 1"),
             (sound.playLevelFail, "fail on SoundManager at volume 1"),
             (sound.playGenralButtonSound, "generalButtonClip on ButtonSound at volume 1"),
-            (() => sound._OnObjectAduio(null), "generalButtonClip on ButtonSound at volume 1"),
+            (() => sound._OnObjectAduio(sound.pickup), "pickup on ButtonSound at volume 1"),
         });
     }
 
