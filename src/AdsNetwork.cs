@@ -17,7 +17,7 @@ public class AdsNetwork : MonoBehaviour
 	/// Raised with no arguments, so listeners cannot tell which network or how much reward was
 	/// reported; each listener decides the amount itself.
 	/// </summary>
-	public static event AdsNetwork.AdReward IncentiveAdReward;
+	public static event AdReward IncentiveAdReward;
 
 	private static string unityGameId = "YOUR_UNITY_GAME_ID";
 
@@ -248,8 +248,8 @@ public class AdsNetwork : MonoBehaviour
 		{
 			return;
 		}
-		if (AdsNetwork.IncentiveAdReward != null) {
-			AdsNetwork.IncentiveAdReward ();
+		if (IncentiveAdReward != null) {
+			IncentiveAdReward ();
 		}
 	}
 
@@ -258,15 +258,15 @@ public class AdsNetwork : MonoBehaviour
 	/// </summary>
 	private static void HandleChartboostVideoReward(CBLocation location, int reward)
 	{
-		if (AdsNetwork.IncentiveAdReward != null) {
-			AdsNetwork.IncentiveAdReward ();
+		if (IncentiveAdReward != null) {
+			IncentiveAdReward ();
 		}
 	}
 
 	private void HandleAdcolonyVideoReward()
 	{
-		if (AdsNetwork.IncentiveAdReward != null) {
-			AdsNetwork.IncentiveAdReward ();
+		if (IncentiveAdReward != null) {
+			IncentiveAdReward ();
 		}
 	}
 

@@ -51,11 +51,11 @@ public class LevelManager : MonoBehaviour {
     {
         // Delegate removal matches on target and method, so the pairing in OnDisable removes this
         // same handler.
-        AdsNetwork.IncentiveAdReward += new AdsNetwork.AdReward(OnNextLevelUnLock);
+        AdsNetwork.IncentiveAdReward += OnNextLevelUnLock;
     }
     private void OnDisable()
     {
-        AdsNetwork.IncentiveAdReward -= new AdsNetwork.AdReward(OnNextLevelUnLock);
+        AdsNetwork.IncentiveAdReward -= OnNextLevelUnLock;
     }
 
     /// <summary>

@@ -8,7 +8,7 @@ public class LevelSelection : MonoBehaviour {
 
     void OnEnable()
     {
-        AdsNetwork.IncentiveAdReward += new AdsNetwork.AdReward(LevelUnlockReward);
+        AdsNetwork.IncentiveAdReward += LevelUnlockReward;
         transform.GetChild(2).GetComponent<Button>().interactable = true;
         int level_number = PlayerPrefs.GetInt("totallevels", 1);
         Debug.Log(level_number);
@@ -27,7 +27,7 @@ public class LevelSelection : MonoBehaviour {
 
     void OnDisable()
     {
-        AdsNetwork.IncentiveAdReward -= new AdsNetwork.AdReward(LevelUnlockReward);
+        AdsNetwork.IncentiveAdReward -= LevelUnlockReward;
     }
 
     public void UnlockLevel()
