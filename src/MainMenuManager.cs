@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -30,7 +29,6 @@ public class MainMenuManager : MonoBehaviour
 
     int temp;
 
-    static Dictionary<string, int> lb;
     void Start()
     {
         if (PlayerPrefs.GetInt("totallevels", 0) >= 10)

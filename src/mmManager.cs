@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Collections.Generic;
 
 
 /// <summary>
@@ -20,7 +19,6 @@ public class mmManager : MonoBehaviour
     public GameObject mainPanel;
     public GameObject policyPanel;
    
-   static Dictionary<string, int> lc;
   
     // Use this for initialization
 	void Start () 
