@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public class ActivityManager : MonoBehaviour
 {
-    private GameObject victim, fv;
+    private GameObject victim, fireVictim;
     /// <summary>
     /// Static, so the value is shared by every ActivityManager and survives scene loads. Start puts
     /// it back to zero for each level.
@@ -187,10 +187,10 @@ public class ActivityManager : MonoBehaviour
             // player.
             GamePlaymanager._instance.victimGirl.transform.parent = null;
             GamePlaymanager._instance.victimGirl.GetComponent<Animator>().SetBool("isHumanRescued", true);
-            GameObject pos = GamePlaymanager._instance.victimGirl;
+            GameObject girl = GamePlaymanager._instance.victimGirl;
             // Places the girl at a fixed world height while keeping her x and z.
-            pos.transform.position = new Vector3(pos.transform.position.x, -36, pos.transform.position.z);
-            pos.transform.rotation = Quaternion.Euler(0, pos.transform.eulerAngles.y, pos.transform.eulerAngles.z);
+            girl.transform.position = new Vector3(girl.transform.position.x, -36, girl.transform.position.z);
+            girl.transform.rotation = Quaternion.Euler(0, girl.transform.eulerAngles.y, girl.transform.eulerAngles.z);
             AudioManager._Instance.OnClipPlay(AudioManager._Instance._audioWomenThanks);
 
             // The two-second delay lets the thank-you line play before the level ends. It is
@@ -374,8 +374,8 @@ public class ActivityManager : MonoBehaviour
             // The victim is parented to the boat so she rides along with it.
             GamePlaymanager._instance.victimGirl.transform.parent = GamePlaymanager._instance.players[2].transform;
             GamePlaymanager._instance.victimGirl.GetComponent<Animator>().SetBool("isHumanRescued", true);
-            GameObject pos = GamePlaymanager._instance.victimGirl;
-            pos.transform.rotation = Quaternion.Euler(0, pos.transform.eulerAngles.y, pos.transform.eulerAngles.z);
+            GameObject girl = GamePlaymanager._instance.victimGirl;
+            girl.transform.rotation = Quaternion.Euler(0, girl.transform.eulerAngles.y, girl.transform.eulerAngles.z);
             GamePlaymanager._instance.victimGirl.transform.position = GamePlaymanager._instance.boatfvp.transform.position;
             totalrescued++;
             AudioManager._Instance.OnClipPlay(AudioManager._Instance._audioWomenThanks);
@@ -385,8 +385,8 @@ public class ActivityManager : MonoBehaviour
             GamePlaymanager._instance.victimMan.transform.parent = GamePlaymanager._instance.players[2].transform;
             GamePlaymanager._instance.victimMan.GetComponent<Animator>().SetBool("isHumanRescued", true);
             GamePlaymanager._instance.victimMan.transform.position = GamePlaymanager._instance.boatsvp.transform.position;
-            GameObject pos = GamePlaymanager._instance.victimMan;
-            pos.transform.rotation = Quaternion.Euler(0, pos.transform.eulerAngles.y, pos.transform.eulerAngles.z);
+            GameObject man = GamePlaymanager._instance.victimMan;
+            man.transform.rotation = Quaternion.Euler(0, man.transform.eulerAngles.y, man.transform.eulerAngles.z);
             totalrescued++;
             AudioManager._Instance.OnClipPlay(AudioManager._Instance._audioMenThanks);
         }
@@ -441,7 +441,7 @@ public class ActivityManager : MonoBehaviour
             // The offset is applied after half a second, after the carry controller has been
             // swapped in.
             StartCoroutine(changeVictimPosition());
-            fv = other.gameObject;
+            fireVictim = other.gameObject;
             GamePlaymanager._instance.feCarrying.SetActive(false);
             // Removing the collider stops the carried victim from firing this trigger again.
             Destroy(other.gameObject.GetComponent<CapsuleCollider>());
@@ -452,10 +452,10 @@ public class ActivityManager : MonoBehaviour
             PlayerAnimator.runtimeAnimatorController = Resources.Load("fireman/MeleeFireman") as RuntimeAnimatorController;
             other.gameObject.SetActive(false);
 
-            // fv is set only by a firevictim pickup. Reaching the pick point first would leave it
-            // unset.
-            fv.GetComponent<Animator>().SetBool("isCarried", false);
-            fv.transform.parent = null;
+            // fireVictim is set only by a firevictim pickup. Reaching the pick point first would
+            // leave it unset.
+            fireVictim.GetComponent<Animator>().SetBool("isCarried", false);
+            fireVictim.transform.parent = null;
             LookingTarget._instance.target = null;
             AudioManager._Instance.OnClipPlay(AudioManager._Instance._audioLeve3_2);
         }
@@ -466,8 +466,8 @@ public class ActivityManager : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         // Fixed local offset and a 90-degree turn relative to the new parent, so the victim sits
         // on the fireman's shoulder.
-        fv.transform.localPosition = new Vector3(0f, -1.5f, 0.21f);
-        fv.transform.localRotation = Quaternion.Euler(0, 90, 0);
+        fireVictim.transform.localPosition = new Vector3(0f, -1.5f, 0.21f);
+        fireVictim.transform.localRotation = Quaternion.Euler(0, 90, 0);
         // Shows the current level's step child 1 and points guidance at its first child.
         LevelsManager._instance.levels[((PlayerPrefs.GetInt("levelno")) - 1)].transform.GetChild(1).gameObject.SetActive(true);
         LookingTarget._instance.target = LevelsManager._instance.levels[((PlayerPrefs.GetInt("levelno")) - 1)].transform.GetChild(1).transform.GetChild(0).gameObject;
@@ -491,7 +491,7 @@ public class ActivityManager : MonoBehaviour
             GamePlaymanager._instance.players[3].transform.position = GameObject.FindGameObjectWithTag("ambtarget").transform.position;
             other.gameObject.transform.parent = GamePlaymanager._instance.feAction.transform.parent.parent.parent.parent.parent;
             StartCoroutine(changeVictimPosition());
-            fv = other.gameObject;
+            fireVictim = other.gameObject;
             GamePlaymanager._instance.feCarrying.SetActive(false);
             Destroy(other.gameObject.GetComponent<CapsuleCollider>());
 
@@ -509,7 +509,7 @@ public class ActivityManager : MonoBehaviour
         // The counter is raised before the wait so a repeat trigger does not start a second
         // hand-over.
         activityCounter++;
-        fv.GetComponent<Animator>().SetBool("isCarried", false);
+        fireVictim.GetComponent<Animator>().SetBool("isCarried", false);
         other.gameObject.SetActive(false);
         Animator PlayerAnimator = GamePlaymanager._instance.players[1].GetComponent<Animator>();
         PlayerAnimator.runtimeAnimatorController = Resources.Load("fireman/MeleeFireman") as RuntimeAnimatorController;
@@ -558,10 +558,10 @@ public class ActivityManager : MonoBehaviour
             other.gameObject.SetActive(false);
            GamePlaymanager._instance.victimGirl.transform.parent = null;
           GamePlaymanager._instance.victimGirl.GetComponent<Animator>().SetBool("isHumanRescued", true);
-            GameObject pos = GamePlaymanager._instance.victimGirl;
+            GameObject girl = GamePlaymanager._instance.victimGirl;
             // Same fixed world height as the level 1 drop-off.
-            pos.transform.position = new Vector3(pos.transform.position.x, -36, pos.transform.position.z);
-            pos.transform.rotation = Quaternion.Euler(0, pos.transform.eulerAngles.y, pos.transform.eulerAngles.z);
+            girl.transform.position = new Vector3(girl.transform.position.x, -36, girl.transform.position.z);
+            girl.transform.rotation = Quaternion.Euler(0, girl.transform.eulerAngles.y, girl.transform.eulerAngles.z);
 
             GamePlayUI._instance.characterPanel.SetActive(false);
             GamePlayUI._instance.vehiclePanel.SetActive(true);

@@ -14,15 +14,15 @@ public class ArrowPointing : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        pt = pt + Time.deltaTime;
-        if (pt < 1f)
+        elapsed = elapsed + Time.deltaTime;
+        if (elapsed < 1f)
         {
             transform.Translate(-transform.up * Time.deltaTime);
         }
         
 	}
 
-    private float pt;
+    private float elapsed;
 
     bool flag = true;
 }

@@ -67,15 +67,15 @@ public class BoatPurchase : MonoBehaviour
 		PlayerPrefs.SetFloat (Constant._Cash, tempRewardCash);
 	}
 
-	int tempVal = 1;
+	int shownBoat = 1;
 	void Update()
 	{
-		// tempVal is the boat shown, starting at 1: left is off at 1, both are on at 2, and right
+		// shownBoat is the boat shown, starting at 1: left is off at 1, both are on at 2, and right
 		// is off from 3 on.
-		if (tempVal == 1) {
+		if (shownBoat == 1) {
 			left.GetComponent<Button> ().interactable = false;
 			right.GetComponent<Button> ().interactable = true;
-		} else if (tempVal > 0 && tempVal <= 2) {
+		} else if (shownBoat > 0 && shownBoat <= 2) {
 			left.GetComponent<Button> ().interactable = true;
 			right.GetComponent<Button> ().interactable = true;
 		} else {
@@ -90,14 +90,14 @@ public class BoatPurchase : MonoBehaviour
 	{
 		// No bound is checked here; the index is limited only by which arrows are enabled in
 		// Update.
-		tempVal--;
-		OnClickWeapon (tempVal);
+		shownBoat--;
+		OnClickWeapon (shownBoat);
 
 	}
 	public void _OnRightButton()
 	{
-		tempVal++;
-		OnClickWeapon (tempVal);
+		shownBoat++;
+		OnClickWeapon (shownBoat);
 	}
 
 

@@ -23,12 +23,12 @@ public class EnemyAI : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float dis =  Vector3.Distance(target[currentTarget].transform.position, gameObject.transform.position);
+        float distance =  Vector3.Distance(target[currentTarget].transform.position, gameObject.transform.position);
         // A waypoint counts as reached within one unit, which then triggers the switch to the next
         // one.
-        if(dis < 1f)
+        if(distance < 1f)
         {
-            Debug.Log(dis);
+            Debug.Log(distance);
             if(currentTarget<3)
             {
                 currentTarget++;

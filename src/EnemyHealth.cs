@@ -15,13 +15,12 @@ public class EnemyHealth : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets the bar fill to the current-to-max ratio. For example, ch 50 and mh 200 gives a fill of
-    /// 0.25.
+    /// Sets the bar fill to the current-to-max ratio. For example, currentHealth 50 and maxHealth
+    /// 200 gives a fill of 0.25.
     /// </summary>
-    public void showCurrentHealth(float ch, float mh)
+    public void showCurrentHealth(float currentHealth, float maxHealth)
     {
-        ch = ch / mh;
-        GetComponent<Image>().fillAmount = ch;
+        GetComponent<Image>().fillAmount = currentHealth / maxHealth;
     }
 
 }

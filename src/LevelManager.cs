@@ -15,7 +15,7 @@ public class LevelManager : MonoBehaviour {
     public GameObject _next;
     public GameObject _left;
     public GameObject _right;
-    int temVal, unLockCount;
+    int selectedLevel, unLockCount;
     int levelCount;
     public GameObject[] levelObj;
     int index;
@@ -115,10 +115,10 @@ public class LevelManager : MonoBehaviour {
         }
         if (val <= unLockCount)
         {
-            temVal = val;
+            selectedLevel = val;
             AudioManager._Instance.buttonSound1();
             PlayerPrefs.SetInt("levelno", val);
-            replaceImage[temVal - 1].SetActive(true);
+            replaceImage[selectedLevel - 1].SetActive(true);
             _next.GetComponent<Button>().interactable = true;
         }
         else

@@ -12,7 +12,7 @@ public class LevelsManager : MonoBehaviour {
     public GameObject[] levels, characterSpawnPoint;
     public int enemyLimit,companionLimit,enemyDeathCounter, companionDeathCounter;
     bl_MiniMapItem[] mmi;
-    GameObject at;
+    GameObject compassTarget;
     // Use this for initialization
     void Awake()
     {
@@ -41,8 +41,8 @@ public class LevelsManager : MonoBehaviour {
                     GamePlaymanager._instance.players[0].SetActive(true);
                 // The compass target depends on the prefab's child layout, here the third child of
                 // the first child.
-                at = levels[0].transform.GetChild(0).transform.GetChild(2).gameObject;
-                LookingTarget._instance.target = at;
+                compassTarget = levels[0].transform.GetChild(0).transform.GetChild(2).gameObject;
+                LookingTarget._instance.target = compassTarget;
 
                 // Only levels 1 to 3 set the timer's minutes. The other levels keep whatever value
                 // the Timer already has.
@@ -53,8 +53,8 @@ public class LevelsManager : MonoBehaviour {
             case 2:
                 GamePlaymanager._instance.players[0].SetActive(true);
                 GamePlaymanager._instance.players[2].SetActive(true);
-                at = levels[1].transform.GetChild(0).transform.GetChild(0).gameObject;
-                LookingTarget._instance.target = at;
+                compassTarget = levels[1].transform.GetChild(0).transform.GetChild(0).gameObject;
+                LookingTarget._instance.target = compassTarget;
                 GamePlayUI._instance.timer.GetComponent<Timer>().minutes = 3;
                 GamePlaymanager._instance.players[0].transform.position = characterSpawnPoint[1].transform.position;
                 GamePlaymanager._instance.players[0].transform.rotation = characterSpawnPoint[1].transform.rotation;
@@ -68,8 +68,8 @@ public class LevelsManager : MonoBehaviour {
                 GamePlayUI._instance.fireExting.SetActive(true);
                 GamePlayUI._instance.su.SetActive(false);
                 GamePlayUI._instance.sd.SetActive(false);
-                at = levels[2].transform.GetChild(0).transform.GetChild(1).gameObject;
-                LookingTarget._instance.target = at;
+                compassTarget = levels[2].transform.GetChild(0).transform.GetChild(1).gameObject;
+                LookingTarget._instance.target = compassTarget;
                 GamePlayUI._instance.timer.GetComponent<Timer>().minutes = 2;
                 levels[2].SetActive(true);
                 break;
@@ -77,8 +77,8 @@ public class LevelsManager : MonoBehaviour {
                 GamePlaymanager._instance.players[0].transform.position = characterSpawnPoint[3].transform.position;
                 GamePlaymanager._instance.players[0].SetActive(true);
                 GamePlaymanager._instance.players[2].SetActive(true);
-                at = levels[3].transform.GetChild(0).transform.GetChild(0).gameObject;
-                LookingTarget._instance.target = at;
+                compassTarget = levels[3].transform.GetChild(0).transform.GetChild(0).gameObject;
+                LookingTarget._instance.target = compassTarget;
                 levels[3].SetActive(true);
                 break;
             case 5:
@@ -90,8 +90,8 @@ public class LevelsManager : MonoBehaviour {
                 GamePlayUI._instance.fireExting.SetActive(true);
                 GamePlayUI._instance.su.SetActive(false);
                 GamePlayUI._instance.sd.SetActive(false);
-                at = GameObject.FindGameObjectWithTag("fire");
-                    LookingTarget._instance.target= at;
+                compassTarget = GameObject.FindGameObjectWithTag("fire");
+                    LookingTarget._instance.target= compassTarget;
                     break;
             case 6:
                 GamePlaymanager._instance.players[1].transform.position = characterSpawnPoint[5].transform.position;
@@ -100,8 +100,8 @@ public class LevelsManager : MonoBehaviour {
                     GamePlayUI._instance.fireExting.SetActive(true);
                     GamePlayUI._instance.su.SetActive(false);
                     GamePlayUI._instance.sd.SetActive(false);
-                    at = GameObject.FindGameObjectWithTag("fire");
-                LookingTarget._instance.target= at;
+                    compassTarget = GameObject.FindGameObjectWithTag("fire");
+                LookingTarget._instance.target= compassTarget;
                 break;
             case 7:
                 levels[6].SetActive(true);
@@ -116,9 +116,9 @@ public class LevelsManager : MonoBehaviour {
                 GamePlayUI._instance.fireExting.SetActive(true);
                 GamePlayUI._instance.su.SetActive(false);
                 GamePlayUI._instance.sd.SetActive(false);
-                at = GameObject.FindGameObjectWithTag("fire");
+                compassTarget = GameObject.FindGameObjectWithTag("fire");
 
-                LookingTarget._instance.target= at;
+                LookingTarget._instance.target= compassTarget;
                 
                 GamePlaymanager._instance.players[1].transform.position = characterSpawnPoint[7].transform.position;
                 break;
@@ -129,8 +129,8 @@ public class LevelsManager : MonoBehaviour {
                 GamePlayUI._instance.fireExting.SetActive(true);
                 GamePlayUI._instance.su.SetActive(false);
                 GamePlayUI._instance.sd.SetActive(false);
-                at = GameObject.FindGameObjectWithTag("fire");
-                LookingTarget._instance.target= at;
+                compassTarget = GameObject.FindGameObjectWithTag("fire");
+                LookingTarget._instance.target= compassTarget;
                 
                 
                 
@@ -139,8 +139,8 @@ public class LevelsManager : MonoBehaviour {
                 levels[9].SetActive(true);
                 GamePlaymanager._instance.players[0].SetActive(true);
                 GamePlaymanager._instance.players[2].SetActive(true);
-                at = GameObject.FindGameObjectWithTag("pickpoint");
-                LookingTarget._instance.target= at;
+                compassTarget = GameObject.FindGameObjectWithTag("pickpoint");
+                LookingTarget._instance.target= compassTarget;
                 GamePlaymanager._instance.players[0].transform.position = characterSpawnPoint[9].transform.position;
                 break;
         }

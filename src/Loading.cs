@@ -10,7 +10,7 @@ public class Loading : MonoBehaviour
     private string sceneName = string.Empty;
     private AsyncOperation async;
     private string str = string.Empty;
-    private float perx = 0;
+    private float percent = 0;
     public Image bar;
 
     void OnEnable()
@@ -66,18 +66,18 @@ public class Loading : MonoBehaviour
 
     void ProgressBarCount()
     {
-        perx = perx + 10;
-        if (perx == 60)
+        percent = percent + 10;
+        if (percent == 60)
         {
             AdsNetwork.ShowNonIncentiveAd("chartboost");
             ActivateScene();
         }
-        else if (perx == 100)
+        else if (percent == 100)
         {
             CancelInvoke("ProgressBarCount");
         }
 
-        bar.GetComponent<Image>().fillAmount = perx / 100;
+        bar.GetComponent<Image>().fillAmount = percent / 100;
 
     }
 }

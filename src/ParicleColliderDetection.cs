@@ -3,7 +3,7 @@ public class ParicleColliderDetection : MonoBehaviour
 {
     ParticleSystem ps;
 
-    float hSliderValue;
+    float startSize;
     public bool isfireExtinguished;
     public GameObject Victim1 ;
     bool isVictimActive;
@@ -23,18 +23,18 @@ public class ParicleColliderDetection : MonoBehaviour
     void OnParticleCollision(GameObject other)
     {
         ps = GetComponent<ParticleSystem>();
-        var mains = ps.main;
+        var main = ps.main;
 
-        if (mains.startSize.constant >= 0.0f)
+        if (main.startSize.constant >= 0.0f)
         {
-            hSliderValue = mains.startSize.constant;
+            startSize = main.startSize.constant;
 
-            hSliderValue = hSliderValue - 0.005f;
-            mains.startSize = hSliderValue;
+            startSize = startSize - 0.005f;
+            main.startSize = startSize;
 
         }
 
-        if (mains.startSize.constant < 0.0f)
+        if (main.startSize.constant < 0.0f)
         {
 
             gameObject.tag = "Untagged";

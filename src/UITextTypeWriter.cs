@@ -14,7 +14,7 @@ public class UITextTypeWriter : MonoBehaviour
     public GameObject UI;
     public AudioClip[] _clip;
     public GameObject Obj;
-    int num;
+    int levelIndex;
 
     void Awake()
     {
@@ -124,10 +124,10 @@ public class UITextTypeWriter : MonoBehaviour
     public void OkButton()
     {
         // levelno is 1-based, so level 3 hides _cam[2].
-        num = PlayerPrefs.GetInt("levelno") - 1;
-        if (_cam[num].gameObject)
+        levelIndex = PlayerPrefs.GetInt("levelno") - 1;
+        if (_cam[levelIndex].gameObject)
         {
-            _cam[num].gameObject.SetActive(false);
+            _cam[levelIndex].gameObject.SetActive(false);
         }
         if (UI)
         {
