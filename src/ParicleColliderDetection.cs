@@ -66,8 +66,8 @@ public class ParicleColliderDetection : MonoBehaviour
                 LookingTarget._instance.target = GameObject.FindGameObjectWithTag("fire");
 
 
-                transform.transform.GetChild(0).GetComponent<Animator>().SetBool("isIdle", true);
-                transform.transform.GetChild(1).GetComponent<Animator>().SetBool("isIdle", true);
+                transform.GetChild(0).GetComponent<Animator>().SetBool("isIdle", true);
+                transform.GetChild(1).GetComponent<Animator>().SetBool("isIdle", true);
                 if (GameObject.FindGameObjectWithTag("fire") == null)
                 {
                     LookingTarget._instance.target = null;
